@@ -91,7 +91,7 @@ namespace Libraries.XmlLayer
 			string [] unwanted = new string [] {"Attributes", "BaseURI", "ChildNodes", "Collection",
 				"Count", "Dictionary", "FirstChild", "HasAttributes", "HasChildNodes", "InnerText", "InnerXml",
 				"IsEmpty", "IsReadOnly", "LastChild", "List", "LocalName", "NamespaceURI", "NextSibling", "NodeType",
-				"OuterXml", "OwnerDocument", "ParentNode", "Prefix", "PreviousSibling", "SchemaInfo"
+				"OuterXml", "OwnerDocument", "ParentNode", "Prefix", "PreviousSibling", "PreviousText", "SchemaInfo"
 			};
 			ArrayList names = new ArrayList ();
 			foreach (string name in unwanted)
