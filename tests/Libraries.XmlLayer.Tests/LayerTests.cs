@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using Libraries.XmlLayer;
 using Libraries.XmlLayer.Collections;
 using Xunit;
 
