@@ -72,9 +72,10 @@ namespace Libraries.XmlLayer
 		}
 		void NotifyPropertyChanged (string property)
 		{
-			// The parent collection is told first, under this property's Name. This throws if the
-			// property has no parent Properties.
-			Collection.OnPropertyChanged (Name);
+			// The parent collection, if there is one, is told first, under this property's Name.
+			Properties collection = ParentNode as Properties;
+			if (collection != null)
+				collection.OnPropertyChanged (Name);
 			// The local copy keeps the handler from becoming null between the check and the call.
 			PropertyChangedEventHandler h = ___PropertyChanged;
 			if (h != null)

@@ -136,6 +136,11 @@ namespace Libraries.XmlLayer.Tests
 			properties.RemoveListener (listener);
 			color.Value = "blue";
 			Assert.Equal (2, listener.Seen.Count);
+
+			Property detached = (Property) doc.CreateElement (Property.Tag);
+			detached.PropertyChanged += (sender, e) => raised.Add (e.PropertyName);
+			detached.Value = "x";
+			Assert.Equal (4, raised.Count);
 		}
 
 		[Fact]
