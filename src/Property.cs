@@ -54,7 +54,7 @@ namespace Libraries.XmlLayer
 		}
 		#endregion
 		#region PropertyChanged
-		event PropertyChangedEventHandler ___PropertyChanged;
+		event PropertyChangedEventHandler _propertyChanged;
 		public event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized locks the instance, so concurrent subscribe and unsubscribe calls
@@ -62,12 +62,12 @@ namespace Libraries.XmlLayer
 			[MethodImpl (MethodImplOptions.Synchronized)]
 			add
 			{
-				___PropertyChanged += value;
+				_propertyChanged += value;
 			}
 			[MethodImpl (MethodImplOptions.Synchronized)]
 			remove
 			{
-				___PropertyChanged -= value;
+				_propertyChanged -= value;
 			}
 		}
 		void NotifyPropertyChanged (string property)
@@ -77,9 +77,9 @@ namespace Libraries.XmlLayer
 			if (collection != null)
 				collection.OnPropertyChanged (Name);
 			// The local copy keeps the handler from becoming null between the check and the call.
-			PropertyChangedEventHandler h = ___PropertyChanged;
-			if (h != null)
-				h (this, new System.ComponentModel.PropertyChangedEventArgs (property));
+			PropertyChangedEventHandler handler = _propertyChanged;
+			if (handler != null)
+				handler (this, new System.ComponentModel.PropertyChangedEventArgs (property));
 		}
 
 		protected override void SetValueCore (string newValue)
