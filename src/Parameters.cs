@@ -35,7 +35,7 @@ namespace Libraries.XmlLayer
 			Parameter result = GetParameter (name);
 			if (result == null)
 			{
-				result = (Parameter) CreateElement ("Parameter");
+				result = (Parameter) CreateElement (Parameter.Tag);
 				result.Name = name;
 			}
 			return result;
@@ -183,11 +183,9 @@ namespace Libraries.XmlLayer
 		public PropertyDescriptorCollection GetProperties ()
 		{
 			PropertyDescriptorCollection pdc = new PropertyDescriptorCollection (null);
-			Element attribs = this;
-			for (int i = 0; i < attribs.List.Count; i++)
+			for (int i = 0; i < List.Count; i++)
 			{
-				ElementPropertyDescriptor pd = new ElementPropertyDescriptor (attribs, i);
-				pdc.Add (pd);
+				pdc.Add (new ElementPropertyDescriptor (this, i));
 			}
 			return pdc;
 		}
